@@ -1,0 +1,434 @@
+using NServiceKit.Text;
+using System;
+using System.Collections.Generic;
+
+
+namespace Pegasus.Client.Core.ViewObjects
+{
+    /// <summary>
+    /// Judges camera diagnostic readings against min/max limits and lists the failed checks in
+    /// CheckResultsEnumList.
+    /// </summary>
+    public class ImageCheckResults
+    {
+        public float Sharpness { get; private set; }
+        public bool SharpnessPass { get; private set; }
+        public int BackgroundExposure { get; private set; }
+        public bool BackgroundExposurePass { get; private set; }
+        public float BackgroundQuality { get; private set; }
+        public bool BackgroundQualityPass { get; private set; }
+        public int EdgesDetected { get; private set; }
+        public bool EdgesDetectedPass { get; private set; }
+        public bool CompletionCodePass { get; private set; }
+        public bool BrokenColumnDetected { get; private set; }
+
+        /// <summary>
+        /// Default limits as {min, max}, inclusive. Readings in the results can overwrite them, so
+        /// an instance is reused with whatever limits it last read.
+        /// </summary>
+        public float[] SHARPNESS = new float[2] { 2.5f, float.MaxValue };
+        public float[] BKGQUALITY = new float[2] { float.MinValue, 9 };
+        public int[] BKGEXPOSURE = new int[2] { 80, 215 };
+        /// <summary>
+        /// Both bounds are 4, so exactly 4 edges must be detected.
+        /// </summary>
+        public int[] EDGES = new int[2] { 4, 4 };
+        private List<ImageCheckResultEnum> _checkResultsEnumList = new List<ImageCheckResultEnum>();
+        public List<ImageCheckResultEnum> CheckResultsEnumList
+        {
+            get
+            {
+                return _checkResultsEnumList;
+            }
+        }
+
+        public ImageCheckResults()
+        {
+        }
+
+        public ImageCheckResults(Dictionary<string, string> results)
+        {
+            SetResults(results);
+        }
+
+
+
+        /// <summary>
+        /// Inclusive range check. An empty range always fails; a one-element range needs an exact
+        /// match, e.g. {4} passes only 4.
+        /// </summary>
+        private bool DoesItPass(float Value, float[] minmax)
+        {
+            bool pass = true;
+            if (minmax.Length == 0)
+            {
+                return false;
+            }
+            else if (minmax.Length == 1)
+            {
+                float bob = minmax[0];
+                minmax = new float[2];
+                minmax[0] = bob;
+                minmax[1] = bob;
+            }
+            if (Value < minmax[0])
+            {
+                pass = false;
+            }
+            else if (Value > minmax[1])
+            {
+                pass = false;
+            }
+            return pass;
+        }
+
+        /// <summary>
+        /// Integer-limit version of the range check above; the value stays a float so it compares
+        /// against the widened bounds.
+        /// </summary>
+        private bool DoesItPass(float Value, int[] minmax)
+        {
+
+            bool pass = true;
+            if (minmax.Length == 0)
+            {
+                return false;
+            }
+            else if (minmax.Length == 1)
+            {
+                int bob = minmax[0];
+                minmax = new int[2];
+                minmax[0] = bob;
+                minmax[1] = bob;
+            }
+            if (Value < minmax[0])
+            {
+                pass = false;
+            }
+            else if (Value > minmax[1])
+            {
+                pass = false;
+            }
+            return pass;
+        }
+
+        /// <summary>
+        /// Resets the failure list, reads limits first so the checks below use them, then evaluates
+        /// each known key. Fewer than five recognised readings counts as a failed completion.
+        /// </summary>
+        public void SetResults(Dictionary<string, string> results)
+        {
+            _checkResultsEnumList = new List<ImageCheckResultEnum>();
+
+            int resultcount = 0;
+            this.CompletionCodePass = true;
+
+            // Limits must be in place before the loop, because the loop may meet a value before
+            // the key that carries its limit.
+            ExtractLimitsFromResults(results);
+
+            foreach (KeyValuePair<string, string> r in results)
+            {
+
+                // A nested serialized dictionary is evaluated by a recursive call. That call
+                // resets the failure list and count, so anything gathered before it is lost.
+                if (r.Key == "DiagnosticsImageData")
+                {
+                    Dictionary<string, string> dict = TypeSerializer.DeserializeFromString<Dictionary<string, string>>(r.Value);
+                    SetResults(dict);
+                }
+                else if (r.Key.ToUpperInvariant().Contains("ImageCapture.CompletionCode".ToUpperInvariant()) || r.Key.ToUpperInvariant().Contains("CompletionCode".ToUpperInvariant()))
+                {
+                    resultcount = resultcount + 1;
+                    // A BrokenColumn completion code leaves CompletionCodePass untouched and flags
+                    // the broken column.
+                    if (r.Value.ToString().ToUpperInvariant().Contains("BrokenColumn".ToUpperInvariant()))
+                    {
+                        this.BrokenColumnDetected = true;
+                    }
+                    else
+                    {
+                        this.CompletionCodePass = false;
+                        this.BrokenColumnDetected = false;
+
+                        // A code containing OK is recorded as an empty-column detection failure
+                        // here.
+                        if (r.Value.ToString().ToUpperInvariant().Contains("OK".ToUpperInvariant()))
+                        {
+                            if (!_checkResultsEnumList.Contains(ImageCheckResultEnum.EmptyColumnDetectionFailed))
+                                _checkResultsEnumList.Add(ImageCheckResultEnum.EmptyColumnDetectionFailed);
+                        }
+                        else if (r.Value.ToString().ToUpperInvariant().Contains("PoorBackground".ToUpperInvariant()))
+                        {
+                            if (!_checkResultsEnumList.Contains(ImageCheckResultEnum.BackgroundQualityFailed))
+                                _checkResultsEnumList.Add(ImageCheckResultEnum.BackgroundQualityFailed);
+                        }
+                        else if (r.Value.ToString().ToUpperInvariant().Contains("Defective".ToUpperInvariant()))
+                        {
+                            if (!_checkResultsEnumList.Contains(ImageCheckResultEnum.NumberOfEdgesFailed))
+                                _checkResultsEnumList.Add(ImageCheckResultEnum.NumberOfEdgesFailed);
+                        }
+                    }
+
+
+                }
+                else if (r.Key.ToUpperInvariant().Contains("Sharpness".ToUpperInvariant()) & !(r.Key.ToUpper().Contains("SharpnessMin".ToUpperInvariant()) | r.Key.ToUpper().Contains("SharpnessMax".ToUpperInvariant())))
+                {
+
+                    resultcount = resultcount + 1;
+                    float sharp;
+                   // A value that does not parse becomes 0 and is then judged against the limits.
+                   float.TryParse(r.Value.ToString(), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out sharp);
+                    Sharpness = sharp;
+                    SharpnessPass = DoesItPass(this.Sharpness, SHARPNESS);
+                    if (!this.SharpnessPass)
+                    {
+                        this.CompletionCodePass = false;
+                        if (!_checkResultsEnumList.Contains(ImageCheckResultEnum.SharpnessFailed))
+                            _checkResultsEnumList.Add(ImageCheckResultEnum.SharpnessFailed);
+                    }
+
+
+                }
+                else if (r.Key.ToUpperInvariant().Contains("NumberOfDetectedHorizontalEdges".ToUpperInvariant()))
+                {
+                    resultcount = resultcount + 1;
+                    int edges;
+                    // Uses the current culture, unlike the float parses; a value that does not
+                    // parse becomes 0.
+                    int.TryParse(r.Value.ToString(), out edges);
+                    EdgesDetected = edges;
+                    EdgesDetectedPass = DoesItPass((float)(this.EdgesDetected), EDGES);
+                    if (!this.EdgesDetectedPass)
+                    {
+                        this.CompletionCodePass = false;
+                        if (!_checkResultsEnumList.Contains(ImageCheckResultEnum.NumberOfEdgesFailed))
+                            _checkResultsEnumList.Add(ImageCheckResultEnum.NumberOfEdgesFailed);
+                    }
+
+
+                }
+                else if (r.Key.ToUpperInvariant().Contains("GrayscaleBackgroundStdDev".ToUpperInvariant()))
+                {
+                    resultcount = resultcount + 1;
+                    float qual;
+                    float.TryParse(r.Value.ToString(), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out qual);
+                    this.BackgroundQuality = qual;
+                    this.BackgroundQualityPass = DoesItPass(this.BackgroundQuality, BKGQUALITY);
+                    if (!this.BackgroundQualityPass)
+                    {
+                        this.CompletionCodePass = false;
+                        if (!_checkResultsEnumList.Contains(ImageCheckResultEnum.BackgroundQualityFailed))
+                            _checkResultsEnumList.Add(ImageCheckResultEnum.BackgroundQualityFailed);
+                    }
+
+                }
+                else if (r.Key.ToUpperInvariant().Contains("GrayscaleBackgroundAverage".ToUpperInvariant()))
+                {
+                    resultcount = resultcount + 1;
+                    int Exp;
+                    int.TryParse(r.Value.ToString(), out Exp);
+                    this.BackgroundExposure = Exp;
+                    this.BackgroundExposurePass = DoesItPass((float)this.BackgroundExposure, BKGEXPOSURE);
+                    if (!this.BackgroundExposurePass)
+                    {
+                        this.CompletionCodePass = false;
+                        // The direction of the miss decides between under- and over-exposed.
+                        if (Exp < BKGEXPOSURE[0])
+                        {
+                            if (!_checkResultsEnumList.Contains(ImageCheckResultEnum.BackgroundUnderExposed))
+                                _checkResultsEnumList.Add(ImageCheckResultEnum.BackgroundUnderExposed);
+                        }
+                        else
+                        {
+                            if (!_checkResultsEnumList.Contains(ImageCheckResultEnum.BackgroundOverExposed))
+                                _checkResultsEnumList.Add(ImageCheckResultEnum.BackgroundOverExposed);
+                        }
+                    }
+
+                }
+
+                else if (r.Key.ToUpperInvariant().Contains("ImageCapture.Error".ToUpperInvariant()) || r.Key.ToUpperInvariant().Contains("Error".ToUpperInvariant()))
+                {
+                    resultcount = resultcount - 5;
+                    _checkResultsEnumList.Add(ImageCheckResultEnum.DiagFailed);
+
+                }
+
+
+            }
+
+
+            // Five recognised readings are needed; an error key brings the count below five.
+            if (resultcount < 5)
+            {
+                CompletionCodePass = false;
+
+                // The ROI extraction message shows which way exposure failed. These adds skip the
+                // duplicate check, so a reason can be listed twice.
+                if (results.ContainsKey("DiagImageCapture.ImageCapture.Error"))
+                {
+                    if (results["DiagImageCapture.ImageCapture.Error"].ToString().Contains("Failed to extract ROI:bright"))
+                    {
+                        _checkResultsEnumList.Add(ImageCheckResultEnum.BackgroundOverExposed);
+                    }
+
+                    if (results["DiagImageCapture.ImageCapture.Error"].ToString().Contains("Failed to extract ROI:dark"))
+                    {
+                        _checkResultsEnumList.Add(ImageCheckResultEnum.BackgroundUnderExposed);
+                    }
+                }
+                else if (results.ContainsKey("Error"))
+                {
+
+                    if (results["Error"].ToString().Contains("Failed to extract ROI:bright"))
+                    {
+                        _checkResultsEnumList.Add(ImageCheckResultEnum.BackgroundOverExposed);
+                    }
+
+                    if (results["Error"].ToString().Contains("Failed to extract ROI:dark"))
+                    {
+                        _checkResultsEnumList.Add(ImageCheckResultEnum.BackgroundUnderExposed);
+                    }
+
+                }
+            }
+        }
+
+        /// <summary>
+        /// Overwrites the default limits from top-level keys or from the nested
+        /// DiagnosticsImageData dictionary. A limit that does not parse is set to 0.
+        /// </summary>
+        private void ExtractLimitsFromResults(Dictionary<string, string> results)
+        {
+            foreach (KeyValuePair<string, string> r in results)
+            {
+                switch (r.Key)
+                {
+                    case "DiagImageCapture.ImageCapture.SharpnessMin":
+                        float tmpSharp;
+                        float.TryParse(r.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpSharp);
+                        SHARPNESS[0] = tmpSharp;
+                        break;
+                    case "DiagImageCapture.ImageCapture.SharpnessMax":
+                        float tmpSharpmax;
+                        float.TryParse(r.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpSharpmax);
+                        SHARPNESS[1] = tmpSharpmax;
+                        break;
+                    case "DiagImageCapture.ImageCapture.BackgroundQualityMin":
+                        float tmpBkgq;
+                        float.TryParse(r.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpBkgq);
+                        BKGQUALITY[0] = tmpBkgq;
+                        break;
+                    case "DiagImageCapture.ImageCapture.BackgroundQualityMax":
+                        float tmpBkgMax;
+                        float.TryParse(r.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpBkgMax);
+                        BKGQUALITY[1] = tmpBkgMax;
+                        break;
+                    case "DiagImageCapture.ImageCapture.BackgroundExposureMin":
+                        int tmpBg;
+                        int.TryParse(r.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpBg);
+                        BKGEXPOSURE[0] = tmpBg;
+                        break;
+                    case "DiagImageCapture.ImageCapture.BackgroundExposureMax":
+                        int tmpBgmax;
+                        int.TryParse(r.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpBgmax);
+                        BKGEXPOSURE[1] = tmpBgmax;
+                        break;
+                    case "DiagImageCapture.ImageCapture.EdgeMin":
+                        int tmpedge;
+                        int.TryParse(r.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpedge);
+                        EDGES[0] = tmpedge;
+                        break;
+                    case "DiagImageCapture.ImageCapture.EdgeMax":
+                        int tmpedgemax;
+                        int.TryParse(r.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpedgemax);
+                        EDGES[1] = tmpedgemax;
+                        break;
+
+                    case "DiagnosticsImageData":
+                        Dictionary<string, string> dict = TypeSerializer.DeserializeFromString<Dictionary<string, string>>(r.Value);
+                        foreach (KeyValuePair<string, string> pair in dict)
+                        {
+                            switch (pair.Key)
+                            {
+                                case "SharpnessMin":
+                                    float tmpSharpD;
+                                      float.TryParse(pair.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpSharpD);
+                                    SHARPNESS[0] = tmpSharpD;
+                                    break;
+                                case "SharpnessMax":
+                                    float tmpSharpmaxD;
+                                      float.TryParse(pair.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpSharpmaxD);
+                                    SHARPNESS[1] = tmpSharpmaxD;
+                                    break;
+                                case "BackgroundQualityMin":
+                                    float tmpBkgqD;
+                                      float.TryParse(pair.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpBkgqD);
+                                    BKGQUALITY[0] = tmpBkgqD;
+                                    break;
+                                case "BackgroundQualityMax":
+                                    float tmpBkgMaxD;
+                                      float.TryParse(pair.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpBkgMaxD);
+                                    BKGQUALITY[1] = tmpBkgMaxD;
+                                    break;
+                                case "BackgroundExposureMin":
+                                    int tmpBgD;
+                                      int.TryParse(pair.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpBgD);
+                                    BKGEXPOSURE[0] = tmpBgD;
+                                    break;
+                                case "BackgroundExposureMax":
+                                    int tmpBgmaxD;
+                                      int.TryParse(pair.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpBgmaxD);
+                                    BKGEXPOSURE[1] = tmpBgmaxD;
+                                    break;
+                                case "EdgeMin":
+                                    int tmpedgeD;
+                                      int.TryParse(pair.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpedgeD);
+                                    EDGES[0] = tmpedgeD;
+                                    break;
+                                case "EdgeMax":
+                                    int tmpedgemaxD;
+                                      int.TryParse(pair.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpedgemaxD);
+                                    EDGES[1] = tmpedgemaxD;
+                                    break;
+                                // Known keys that are accepted but not used as limits.
+                                case "SharpnessRoi":
+                                    break;
+                                case "EdgeRoi":
+                                    break;
+                                case "BackgroundQualityOffset":
+                                    break;
+                                case "BackgroundQualityRoi":
+                                    break;
+                                case "BackgroundExposureRoi":
+                                    break;
+                                case "BrokenColumnRoi":
+                                    break;
+                                case "StandardRoi":
+                                    break;
+                                case "LightIntensityMin":
+                                    break;
+                                case "LightIntensityMax":
+                                    break;
+                                case "LightUniformityMin":
+                                    break;
+                                case "LightUniformityMax":
+                                    break;
+                            }
+                        }
+                        break;
+                }
+            }
+
+        }
+
+
+        
+
+
+
+    }
+
+
+}
