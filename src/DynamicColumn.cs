@@ -1,4 +1,3 @@
-using Prism.Commands;
 using Prism.Mvvm;
 
 namespace Pegasus.Client.Core.ViewObjects

@@ -1,5 +1,3 @@
-using DataStorage.SharedObjects.Colorimetrics;
-
 namespace Pegasus.Client.Core.ViewObjects
 {
     /// <summary>

@@ -8,8 +8,6 @@ using System.Linq;
 using System.Globalization;
 using NDO.Resources;
 using Pegasus.Client.Core.Resources.Localization;
-using Pegasus.Common.Types;
-using DataStorage.SharedObjects.Colorimetrics;
 using Prism.Mvvm;
 
 namespace Pegasus.Client.Core.ViewObjects

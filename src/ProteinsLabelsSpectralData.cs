@@ -2,7 +2,6 @@ using Pegasus.Common.Constants;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using Pegasus.Common.Contracts.AnalysisEngine;
-using DataStorage.SharedObjects.Colorimetrics;
 
 namespace Pegasus.Client.Core.ViewObjects
 {

@@ -1,10 +1,8 @@
 using Pegasus.Common.Constants;
-using Pegasus.Common.Types;
 using DataVectorInterfaces;
 using System;
 using System.Collections.Generic;
 using Prism.Mvvm;
-using DataStorage.SharedObjects.Colorimetrics;
 using Pegasus.Common.Utilities;
 
 namespace Pegasus.Client.Core.ViewObjects

@@ -5,7 +5,6 @@ using System.IO;
 using System.Reflection;
 using Pegasus.Common.Constants;
 using Pegasus.Common.Contracts.AnalysisEngine;
-using DataStorage.Schema;
 
 namespace Pegasus.Client.Core.ViewObjects
 {
