@@ -41,7 +41,7 @@ namespace Pegasus.Client.Core.ViewObjects
                     break;
                 case "Bubbles":
                     {
-                        this.Add(new WibBlankResult()
+                        this.Add(new WibBubblesResult()
                         {
                             ComponentName = wibMetaDate.ComponentName,
                             HelpLevels = GatherBubblesHelp(wibMetaDate.HelpStatus),
@@ -57,7 +57,7 @@ namespace Pegasus.Client.Core.ViewObjects
                     {
                         case "A260A230":
                         {
-                            this.Add(new WibBlankResult()
+                            this.Add(new WibPurityRatioResult()
                             {
                                 ComponentName = wibMetaDate.ComponentName,
                                 HelpLevels = GatherA260A230Help(wibMetaDate.HelpStatus),
@@ -68,7 +68,7 @@ namespace Pegasus.Client.Core.ViewObjects
                             break;
                         case "A260A280":
                         {
-                            this.Add(new WibBlankResult()
+                            this.Add(new WibPurityRatioResult()
                             {
                                 ComponentName = wibMetaDate.ComponentName,
                                 HelpLevels = appType == "NucleicAcid"
