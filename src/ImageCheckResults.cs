@@ -130,12 +130,18 @@ namespace Pegasus.Client.Core.ViewObjects
             foreach (KeyValuePair<string, string> r in results)
             {
 
-                // A nested serialized dictionary is evaluated by a recursive call. That call
-                // resets the failure list and count, so anything gathered before it is lost.
+                // A nested serialized dictionary is evaluated by a recursive call, which judges its
+                // own count of readings; its failures are added to those gathered before it.
                 if (r.Key == "DiagnosticsImageData")
                 {
                     Dictionary<string, string> dict = TypeSerializer.DeserializeFromString<Dictionary<string, string>>(r.Value);
+                    List<ImageCheckResultEnum> gathered = _checkResultsEnumList;
+                    bool gatheredPass = this.CompletionCodePass;
                     SetResults(dict);
+                    gathered.AddRange(_checkResultsEnumList.FindAll(c => !gathered.Contains(c)));
+                    _checkResultsEnumList = gathered;
+                    this.CompletionCodePass = this.CompletionCodePass && gatheredPass;
+                    resultcount = resultcount + 5;
                 }
                 else if (r.Key.ToUpperInvariant().Contains("ImageCapture.CompletionCode".ToUpperInvariant()) || r.Key.ToUpperInvariant().Contains("CompletionCode".ToUpperInvariant()))
                 {

@@ -65,17 +65,21 @@ namespace Pegasus.Client.Core.ViewObjects.Tests
             var check = new ImageCheckResults();
             check.SetResults(new Dictionary<string, string> { { Prefix + "Sharpness", "0.1" } });
 
-            check.SetResults(new Dictionary<string, string>
-            {
-                { "DiagnosticsImageData", "{SharpnessMin:1.5,EdgeMin:2,EdgeMax:3,BackgroundExposureMin:20,StandardRoi:\"0,0,10,10\",CompletionCode:BrokenColumn,Sharpness:1.8,NumberOfDetectedHorizontalEdges:3,GrayscaleBackgroundStdDev:4.5,GrayscaleBackgroundAverage:30}" },
-            });
+            const string nested = "{SharpnessMin:1.5,EdgeMin:2,EdgeMax:3,BackgroundExposureMin:20,StandardRoi:\"0,0,10,10\",CompletionCode:BrokenColumn,Sharpness:1.8,NumberOfDetectedHorizontalEdges:3,GrayscaleBackgroundStdDev:4.5,GrayscaleBackgroundAverage:30}";
+            check.SetResults(new Dictionary<string, string> { { "DiagnosticsImageData", nested } });
 
             Assert.Equal(new[] { 2, 3 }, check.EDGES);
             Assert.Equal(new[] { 20, 215 }, check.BKGEXPOSURE);
             Assert.True(check.SharpnessPass && check.EdgesDetectedPass && check.BackgroundQualityPass && check.BackgroundExposurePass);
             Assert.Equal(1.8f, check.Sharpness);
             Assert.Equal(30, check.BackgroundExposure);
+            Assert.True(check.CompletionCodePass);
             Assert.Empty(check.CheckResultsEnumList);
+
+            // A failure read before the nested text is kept.
+            check.SetResults(new Dictionary<string, string> { { Prefix + "Sharpness", "0.1" }, { "DiagnosticsImageData", nested } });
+            Assert.False(check.CompletionCodePass);
+            Assert.Equal(new[] { ImageCheckResultEnum.SharpnessFailed }, check.CheckResultsEnumList);
         }
 
         [Theory]
