@@ -423,14 +423,14 @@ namespace Pegasus.Client.Core.ViewObjects
                 {
                     double.TryParse(decon.Results["PureAvrA260280"].ToString(), NumberStyles.Any, CultureInfo.InvariantCulture, out var pureAvrA260280);
                     
-                    DeconvolutionData.PureAvrA260280 = double.MinValue;
+                    DeconvolutionData.PureAvrA260280 = pureAvrA260280;
                 }
 
                 if (decon.Results.ContainsKey("PureAvrA260230"))
                 {
                     double.TryParse(decon.Results["PureAvrA260230"].ToString(), NumberStyles.Any, CultureInfo.InvariantCulture, out var pureAvrA260230);
                     
-                    DeconvolutionData.PureAvrA260230 = double.MinValue;
+                    DeconvolutionData.PureAvrA260230 = pureAvrA260230;
                 }
 
                 if (decon.Results.ContainsKey("PureAvrConc"))
@@ -614,10 +614,8 @@ namespace Pegasus.Client.Core.ViewObjects
                     else if (deconCorrected.Results.ContainsKey("DnaCorrectedCon"))
                     {
                         var correctedDNA = deconCorrected.Results["DnaCorrectedCon"].ToString();
-                        // Corrected value replaces the scaled value above with no Factor applied,
-                        // and Convert uses the current culture, unlike the invariant parsing
-                        // above.
-                        DeconvolutionData.PureAvrConc = Convert.ToDouble(correctedDNA);
+                        // Corrected value replaces the scaled value above with no Factor applied.
+                        DeconvolutionData.PureAvrConc = Convert.ToDouble(correctedDNA, CultureInfo.InvariantCulture);
                     }
 
                     if (deconCorrected.Spectra.ContainsKey("DnaCorrectedSpectrum"))
@@ -636,7 +634,7 @@ namespace Pegasus.Client.Core.ViewObjects
                     if (deconCorrected.Results.ContainsKey("ContaminantRnaAbs"))
                     {
                         rna = new DeconImpurity { ImpurityComponentName = "RNA" };
-                        rna.ImpurityConcentration = double.Parse(deconCorrected.Results["ContaminantRnaAbs"].ToString());
+                        rna.ImpurityConcentration = double.Parse(deconCorrected.Results["ContaminantRnaAbs"].ToString(), CultureInfo.InvariantCulture);
                     }
 
                     if (deconCorrected.Spectra.ContainsKey("ContaminantRnaSpectrum"))
@@ -666,7 +664,7 @@ namespace Pegasus.Client.Core.ViewObjects
                     else if (deconCorrected.Results.ContainsKey("RanCorrectedCon"))
                     {
                         var correctedRuna = deconCorrected.Results["RanCorrectedCon"].ToString();
-                        DeconvolutionData.PureAvrConc = Convert.ToDouble(correctedRuna);
+                        DeconvolutionData.PureAvrConc = Convert.ToDouble(correctedRuna, CultureInfo.InvariantCulture);
                     }
 
                     if (deconCorrected.Spectra.ContainsKey("RanCorrectedSpectrum"))
@@ -683,7 +681,7 @@ namespace Pegasus.Client.Core.ViewObjects
                     if (deconCorrected.Results.ContainsKey("ContaminantDnaAbs"))
                     {
                         dna = new DeconImpurity { ImpurityComponentName = "DNA" };
-                        dna.ImpurityConcentration = double.Parse(deconCorrected.Results["ContaminantDnaAbs"].ToString());
+                        dna.ImpurityConcentration = double.Parse(deconCorrected.Results["ContaminantDnaAbs"].ToString(), CultureInfo.InvariantCulture);
                     }
 
                     if (deconCorrected.Spectra.ContainsKey("ContaminantDnaSpectrum"))

@@ -106,7 +106,7 @@ namespace Pegasus.Client.Core.ViewObjects
                 if (deconResult.Results.ContainsKey("PureAvrA260280"))
                 {
                     double.TryParse(deconResult.Results["PureAvrA260280"].ToString(), NumberStyles.Any, CultureInfo.InvariantCulture, out double result);
-                    DeconvolutionData.PureAvrA260280 = double.MinValue;
+                    DeconvolutionData.PureAvrA260280 = result;
                 }
 
                 if (deconResult.Results.ContainsKey("PureAvrConc"))

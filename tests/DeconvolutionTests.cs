@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Pegasus.Common.Contracts.AnalysisEngine;
 using Xunit;
@@ -20,6 +21,8 @@ namespace Pegasus.Client.Core.ViewObjects.Tests
                 new Dictionary<string, object>
                 {
                     { "PureAvrConc", "0.05" },
+                    { "PureAvrA260280", "1.85" },
+                    { "PureAvrA260230", "2.1" },
                     { "PureConfidenceLevel", "0.9" },
                     { "ProteinConcentration", "0.4" },
                     { "PhenolConfidenceLevel", "High" },
@@ -50,6 +53,8 @@ namespace Pegasus.Client.Core.ViewObjects.Tests
             Assert.Equal("Protein,Phenol,Guanidine HCl,Guanidine ITC", data.Contaminants);
             Assert.Equal(50, data.DeconvolutionData.PureAvrConc, 9);
             Assert.Equal(0.9, data.DeconvolutionData.PurityConfidenceLevel);
+            Assert.Equal(1.85, data.DeconvolutionData.PureAvrA260280);
+            Assert.Equal(2.1, data.DeconvolutionData.PureAvrA260230);
             Assert.Equal(new[] { 230.0, 260.0 }, data.DeconvolutionData.PureSpectrum.X);
             Assert.Equal(new[] { 0.51, 1.02 }, data.DeconvolutionData.PureSpectrum.Y);
             var impurities = data.DeconvolutionData.Impurities;
@@ -69,14 +74,25 @@ namespace Pegasus.Client.Core.ViewObjects.Tests
                 new Dictionary<string, object> { { correctedKey, "48.46" }, { contaminantKey, "0.2" } },
                 new Dictionary<string, object> { { spectrumKey, "{X:[260],Y:[0.97]}" } });
             var data = Sample(subType, subType, Percentage(), decon);
+            var culture = CultureInfo.CurrentCulture;
 
-            data.ExtractNucleicAcidWibDeconvolution();
+            // The engine's numbers are invariant; the user's culture writes decimals with a comma.
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                data.ExtractNucleicAcidWibDeconvolution();
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
 
             Assert.Equal("Protein,Phenol,Guanidine HCl,Guanidine ITC," + contaminant, data.Contaminants);
             Assert.Equal(0.2, data.DeconvolutionData.Impurities.Last().ImpurityConcentration);
+            Assert.Equal(48.46, data.DeconvolutionData.PureAvrConc);
             Assert.Equal(new[] { 0.97 }, data.DeconvolutionData.PureSpectrum.Y);
             Assert.Equal(subType, data.Species);
-            Assert.Equal("48.5", data.CorrectedConc);
+            Assert.Equal("48,5", data.CorrectedConc);
 
             data.HideSpecies();
             Assert.Equal("Protein,Phenol,Guanidine HCl,Guanidine ITC", data.Contaminants);
@@ -155,6 +171,7 @@ namespace Pegasus.Client.Core.ViewObjects.Tests
                         { "GuanadineHClConcentration", "0.02" },
                         { "NucleicAcidConfidenceLevel", "High" },
                         { "PureAvrConc", "9" },
+                        { "PureAvrA260280", "0.57" },
                         { "ProteinConcentration", "2" },
                         { "ProteinConfidenceLevel", "0.8" },
                     },
@@ -166,6 +183,7 @@ namespace Pegasus.Client.Core.ViewObjects.Tests
             Assert.Equal("Nucleic Acid,Phenol,Guanidine HCl,Guanidine ITC", data.Contaminants);
             Assert.Equal(5, data.DeconvolutionData.PureAvrConc);
             Assert.Equal(0.8, data.DeconvolutionData.PurityConfidenceLevel);
+            Assert.Equal(0.57, data.DeconvolutionData.PureAvrA260280);
             var impurities = data.DeconvolutionData.Impurities;
             Assert.Equal("High", impurities[0].ImpurityConfidenceLevel);
             Assert.Equal(new[] { 0.7 }, impurities[0].ImpuritySpectrum.Y);
