@@ -66,10 +66,10 @@ namespace Pegasus.Client.Core.ViewObjects
             }
             else if (minmax.Length == 1)
             {
-                float bob = minmax[0];
+                float limit = minmax[0];
                 minmax = new float[2];
-                minmax[0] = bob;
-                minmax[1] = bob;
+                minmax[0] = limit;
+                minmax[1] = limit;
             }
             if (Value < minmax[0])
             {
@@ -96,10 +96,10 @@ namespace Pegasus.Client.Core.ViewObjects
             }
             else if (minmax.Length == 1)
             {
-                int bob = minmax[0];
+                int limit = minmax[0];
                 minmax = new int[2];
-                minmax[0] = bob;
-                minmax[1] = bob;
+                minmax[0] = limit;
+                minmax[1] = limit;
             }
             if (Value < minmax[0])
             {
@@ -232,15 +232,15 @@ namespace Pegasus.Client.Core.ViewObjects
                 else if (r.Key.ToUpperInvariant().Contains("GrayscaleBackgroundAverage".ToUpperInvariant()))
                 {
                     resultcount = resultcount + 1;
-                    int Exp;
-                    int.TryParse(r.Value.ToString(), out Exp);
-                    this.BackgroundExposure = Exp;
+                    int exposure;
+                    int.TryParse(r.Value.ToString(), out exposure);
+                    this.BackgroundExposure = exposure;
                     this.BackgroundExposurePass = DoesItPass((float)this.BackgroundExposure, BKGEXPOSURE);
                     if (!this.BackgroundExposurePass)
                     {
                         this.CompletionCodePass = false;
                         // The direction of the miss decides between under- and over-exposed.
-                        if (Exp < BKGEXPOSURE[0])
+                        if (exposure < BKGEXPOSURE[0])
                         {
                             if (!_checkResultsEnumList.Contains(ImageCheckResultEnum.BackgroundUnderExposed))
                                 _checkResultsEnumList.Add(ImageCheckResultEnum.BackgroundUnderExposed);

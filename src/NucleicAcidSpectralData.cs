@@ -183,13 +183,13 @@ namespace Pegasus.Client.Core.ViewObjects
                     return;
                 }
 
-                var precentage = value.Where(x => x.MetaDataType == AnalysisMetaDataType.Percentage);
+                var percentage = value.Where(x => x.MetaDataType == AnalysisMetaDataType.Percentage);
                 var decon = value.Where(x => x.MetaDataType == AnalysisMetaDataType.Decon);
 
                 // A Percentage entry always shows decon; a Decon entry shows it only when a
                 // species setting exists, so SpeciesSetting must be set before this list for the
                 // second case to count.
-                if (precentage.Any())
+                if (percentage.Any())
                 {
                     ShowDecon = true;
                 }
@@ -526,9 +526,9 @@ namespace Pegasus.Client.Core.ViewObjects
                 if (decon.Results.ContainsKey("GuanadineHClConcentration"))
                 {
                     guadHCl = new DeconImpurity { ImpurityComponentName = NDO.Resources.NDOStrings.deconImpurityGUHCL };
-                    double.TryParse(decon.Results["GuanadineHClConcentration"].ToString(), NumberStyles.Any, CultureInfo.InvariantCulture, out var gudhclConc);
+                    double.TryParse(decon.Results["GuanadineHClConcentration"].ToString(), NumberStyles.Any, CultureInfo.InvariantCulture, out var guadHClConc);
 
-                    guadHCl.ImpurityConcentration = gudhclConc;
+                    guadHCl.ImpurityConcentration = guadHClConc;
                 }
 
                 if (decon.Results.ContainsKey("GuanadineConfidenceLevel"))
@@ -559,9 +559,9 @@ namespace Pegasus.Client.Core.ViewObjects
                 if (decon.Results.ContainsKey("GuanadineITCConcentration"))
                 {
                     guadITC = new DeconImpurity { ImpurityComponentName = NDO.Resources.NDOStrings.deconImpurityGUITC };
-                    double.TryParse(decon.Results["GuanadineITCConcentration"].ToString(), NumberStyles.Any, CultureInfo.InvariantCulture, out var gudItcConc);
+                    double.TryParse(decon.Results["GuanadineITCConcentration"].ToString(), NumberStyles.Any, CultureInfo.InvariantCulture, out var guadITCConc);
 
-                    guadITC.ImpurityConcentration = gudItcConc;
+                    guadITC.ImpurityConcentration = guadITCConc;
                 }
 
                 if (decon.Results.ContainsKey("GuanadineITCConfidenceLevel"))
@@ -663,8 +663,8 @@ namespace Pegasus.Client.Core.ViewObjects
                     }
                     else if (deconCorrected.Results.ContainsKey("RanCorrectedCon"))
                     {
-                        var correctedRuna = deconCorrected.Results["RanCorrectedCon"].ToString();
-                        DeconvolutionData.PureAvrConc = Convert.ToDouble(correctedRuna, CultureInfo.InvariantCulture);
+                        var correctedRna = deconCorrected.Results["RanCorrectedCon"].ToString();
+                        DeconvolutionData.PureAvrConc = Convert.ToDouble(correctedRna, CultureInfo.InvariantCulture);
                     }
 
                     if (deconCorrected.Spectra.ContainsKey("RanCorrectedSpectrum"))

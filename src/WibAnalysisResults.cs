@@ -24,18 +24,18 @@ namespace Pegasus.Client.Core.ViewObjects
             // Must run first, because every help builder reads the cached index path.
             LocateWibHelp();
 
-            var wibMetaDate = analysisAlertMetaData.WibMetaData;
+            var wibMetaData = analysisAlertMetaData.WibMetaData;
 
-            switch (wibMetaDate.AnalysisType)
+            switch (wibMetaData.AnalysisType)
             {
                 case "WIBBlank":
                     {
                         this.Add(new WibBlankResult()
                         {
-                            ComponentName = wibMetaDate.ComponentName,
-                            HelpLevels = GatherBadBlankHelp(wibMetaDate.HelpStatus),
-                            HelpStatus = wibMetaDate.HelpStatus,
-                            MeasurementId = wibMetaDate.MeasurementId,
+                            ComponentName = wibMetaData.ComponentName,
+                            HelpLevels = GatherBadBlankHelp(wibMetaData.HelpStatus),
+                            HelpStatus = wibMetaData.HelpStatus,
+                            MeasurementId = wibMetaData.MeasurementId,
                         });
                     }
                     break;
@@ -43,26 +43,26 @@ namespace Pegasus.Client.Core.ViewObjects
                     {
                         this.Add(new WibBubblesResult()
                         {
-                            ComponentName = wibMetaDate.ComponentName,
-                            HelpLevels = GatherBubblesHelp(wibMetaDate.HelpStatus),
-                            HelpStatus = wibMetaDate.HelpStatus,
-                            MeasurementId = wibMetaDate.MeasurementId,
+                            ComponentName = wibMetaData.ComponentName,
+                            HelpLevels = GatherBubblesHelp(wibMetaData.HelpStatus),
+                            HelpStatus = wibMetaData.HelpStatus,
+                            MeasurementId = wibMetaData.MeasurementId,
                         });
                     }
                     break;
                 case "PurityRatio":
                 {
                     // PurityRatio components other than "A260A230" and "A260A280" add nothing.
-                    switch (wibMetaDate.ComponentName)
+                    switch (wibMetaData.ComponentName)
                     {
                         case "A260A230":
                         {
                             this.Add(new WibPurityRatioResult()
                             {
-                                ComponentName = wibMetaDate.ComponentName,
-                                HelpLevels = GatherA260A230Help(wibMetaDate.HelpStatus),
-                                HelpStatus = wibMetaDate.HelpStatus,
-                                MeasurementId = wibMetaDate.MeasurementId,
+                                ComponentName = wibMetaData.ComponentName,
+                                HelpLevels = GatherA260A230Help(wibMetaData.HelpStatus),
+                                HelpStatus = wibMetaData.HelpStatus,
+                                MeasurementId = wibMetaData.MeasurementId,
                             });
                         }
                             break;
@@ -70,14 +70,14 @@ namespace Pegasus.Client.Core.ViewObjects
                         {
                             this.Add(new WibPurityRatioResult()
                             {
-                                ComponentName = wibMetaDate.ComponentName,
+                                ComponentName = wibMetaData.ComponentName,
                                 HelpLevels = appType == "NucleicAcid"
 
-                                    ? GatherA260A280Help(wibMetaDate.HelpStatus)
+                                    ? GatherA260A280Help(wibMetaData.HelpStatus)
 
-                                    : GatherProteinA280A260A280Help(wibMetaDate.HelpStatus),
-                                HelpStatus = wibMetaDate.HelpStatus,
-                                MeasurementId = wibMetaDate.MeasurementId,
+                                    : GatherProteinA280A260A280Help(wibMetaData.HelpStatus),
+                                HelpStatus = wibMetaData.HelpStatus,
+                                MeasurementId = wibMetaData.MeasurementId,
                             });
                         }
                             break;

@@ -34,8 +34,8 @@ namespace Pegasus.Client.Core.ViewObjects
         public override int GetHashCode()
         {
             var hashHelpTitle = HelpTitle == null ? 0 : HelpTitle.GetHashCode();
-            var hashSelpFile = Help == null ? 0 : Help.GetHashCode();
-            return hashHelpTitle ^ hashSelpFile;
+            var hashHelp = Help == null ? 0 : Help.GetHashCode();
+            return hashHelpTitle ^ hashHelp;
         }
     }
 }
