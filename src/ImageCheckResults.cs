@@ -148,7 +148,7 @@ namespace Pegasus.Client.Core.ViewObjects
                     resultcount = resultcount + 1;
                     // A BrokenColumn completion code leaves CompletionCodePass untouched and flags
                     // the broken column.
-                    if (r.Value.ToString().ToUpperInvariant().Contains("BrokenColumn".ToUpperInvariant()))
+                    if (r.Value.ToUpperInvariant().Contains("BrokenColumn".ToUpperInvariant()))
                     {
                         this.BrokenColumnDetected = true;
                     }
@@ -159,17 +159,17 @@ namespace Pegasus.Client.Core.ViewObjects
 
                         // A code containing OK is recorded as an empty-column detection failure
                         // here.
-                        if (r.Value.ToString().ToUpperInvariant().Contains("OK".ToUpperInvariant()))
+                        if (r.Value.ToUpperInvariant().Contains("OK".ToUpperInvariant()))
                         {
                             if (!_checkResultsEnumList.Contains(ImageCheckResultEnum.EmptyColumnDetectionFailed))
                                 _checkResultsEnumList.Add(ImageCheckResultEnum.EmptyColumnDetectionFailed);
                         }
-                        else if (r.Value.ToString().ToUpperInvariant().Contains("PoorBackground".ToUpperInvariant()))
+                        else if (r.Value.ToUpperInvariant().Contains("PoorBackground".ToUpperInvariant()))
                         {
                             if (!_checkResultsEnumList.Contains(ImageCheckResultEnum.BackgroundQualityFailed))
                                 _checkResultsEnumList.Add(ImageCheckResultEnum.BackgroundQualityFailed);
                         }
-                        else if (r.Value.ToString().ToUpperInvariant().Contains("Defective".ToUpperInvariant()))
+                        else if (r.Value.ToUpperInvariant().Contains("Defective".ToUpperInvariant()))
                         {
                             if (!_checkResultsEnumList.Contains(ImageCheckResultEnum.NumberOfEdgesFailed))
                                 _checkResultsEnumList.Add(ImageCheckResultEnum.NumberOfEdgesFailed);
@@ -204,7 +204,7 @@ namespace Pegasus.Client.Core.ViewObjects
                     // parse becomes 0.
                     int.TryParse(r.Value.ToString(), out edges);
                     EdgesDetected = edges;
-                    EdgesDetectedPass = DoesItPass((float)(this.EdgesDetected), EDGES);
+                    EdgesDetectedPass = DoesItPass(this.EdgesDetected, EDGES);
                     if (!this.EdgesDetectedPass)
                     {
                         this.CompletionCodePass = false;
@@ -235,7 +235,7 @@ namespace Pegasus.Client.Core.ViewObjects
                     int exposure;
                     int.TryParse(r.Value.ToString(), out exposure);
                     this.BackgroundExposure = exposure;
-                    this.BackgroundExposurePass = DoesItPass((float)this.BackgroundExposure, BKGEXPOSURE);
+                    this.BackgroundExposurePass = DoesItPass(this.BackgroundExposure, BKGEXPOSURE);
                     if (!this.BackgroundExposurePass)
                     {
                         this.CompletionCodePass = false;
@@ -274,12 +274,12 @@ namespace Pegasus.Client.Core.ViewObjects
                 // duplicate check, so a reason can be listed twice.
                 if (results.ContainsKey("DiagImageCapture.ImageCapture.Error"))
                 {
-                    if (results["DiagImageCapture.ImageCapture.Error"].ToString().Contains("Failed to extract ROI:bright"))
+                    if (results["DiagImageCapture.ImageCapture.Error"].Contains("Failed to extract ROI:bright"))
                     {
                         _checkResultsEnumList.Add(ImageCheckResultEnum.BackgroundOverExposed);
                     }
 
-                    if (results["DiagImageCapture.ImageCapture.Error"].ToString().Contains("Failed to extract ROI:dark"))
+                    if (results["DiagImageCapture.ImageCapture.Error"].Contains("Failed to extract ROI:dark"))
                     {
                         _checkResultsEnumList.Add(ImageCheckResultEnum.BackgroundUnderExposed);
                     }
@@ -287,12 +287,12 @@ namespace Pegasus.Client.Core.ViewObjects
                 else if (results.ContainsKey("Error"))
                 {
 
-                    if (results["Error"].ToString().Contains("Failed to extract ROI:bright"))
+                    if (results["Error"].Contains("Failed to extract ROI:bright"))
                     {
                         _checkResultsEnumList.Add(ImageCheckResultEnum.BackgroundOverExposed);
                     }
 
-                    if (results["Error"].ToString().Contains("Failed to extract ROI:dark"))
+                    if (results["Error"].Contains("Failed to extract ROI:dark"))
                     {
                         _checkResultsEnumList.Add(ImageCheckResultEnum.BackgroundUnderExposed);
                     }
