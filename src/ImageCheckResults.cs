@@ -312,44 +312,28 @@ namespace Pegasus.Client.Core.ViewObjects
                 switch (r.Key)
                 {
                     case "DiagImageCapture.ImageCapture.SharpnessMin":
-                        float tmpSharp;
-                        float.TryParse(r.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpSharp);
-                        SHARPNESS[0] = tmpSharp;
+                        float.TryParse(r.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out SHARPNESS[0]);
                         break;
                     case "DiagImageCapture.ImageCapture.SharpnessMax":
-                        float tmpSharpmax;
-                        float.TryParse(r.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpSharpmax);
-                        SHARPNESS[1] = tmpSharpmax;
+                        float.TryParse(r.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out SHARPNESS[1]);
                         break;
                     case "DiagImageCapture.ImageCapture.BackgroundQualityMin":
-                        float tmpBkgq;
-                        float.TryParse(r.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpBkgq);
-                        BKGQUALITY[0] = tmpBkgq;
+                        float.TryParse(r.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out BKGQUALITY[0]);
                         break;
                     case "DiagImageCapture.ImageCapture.BackgroundQualityMax":
-                        float tmpBkgMax;
-                        float.TryParse(r.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpBkgMax);
-                        BKGQUALITY[1] = tmpBkgMax;
+                        float.TryParse(r.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out BKGQUALITY[1]);
                         break;
                     case "DiagImageCapture.ImageCapture.BackgroundExposureMin":
-                        int tmpBg;
-                        int.TryParse(r.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpBg);
-                        BKGEXPOSURE[0] = tmpBg;
+                        int.TryParse(r.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out BKGEXPOSURE[0]);
                         break;
                     case "DiagImageCapture.ImageCapture.BackgroundExposureMax":
-                        int tmpBgmax;
-                        int.TryParse(r.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpBgmax);
-                        BKGEXPOSURE[1] = tmpBgmax;
+                        int.TryParse(r.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out BKGEXPOSURE[1]);
                         break;
                     case "DiagImageCapture.ImageCapture.EdgeMin":
-                        int tmpedge;
-                        int.TryParse(r.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpedge);
-                        EDGES[0] = tmpedge;
+                        int.TryParse(r.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out EDGES[0]);
                         break;
                     case "DiagImageCapture.ImageCapture.EdgeMax":
-                        int tmpedgemax;
-                        int.TryParse(r.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpedgemax);
-                        EDGES[1] = tmpedgemax;
+                        int.TryParse(r.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out EDGES[1]);
                         break;
 
                     case "DiagnosticsImageData":
@@ -359,44 +343,28 @@ namespace Pegasus.Client.Core.ViewObjects
                             switch (pair.Key)
                             {
                                 case "SharpnessMin":
-                                    float tmpSharpD;
-                                      float.TryParse(pair.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpSharpD);
-                                    SHARPNESS[0] = tmpSharpD;
+                                    float.TryParse(pair.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out SHARPNESS[0]);
                                     break;
                                 case "SharpnessMax":
-                                    float tmpSharpmaxD;
-                                      float.TryParse(pair.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpSharpmaxD);
-                                    SHARPNESS[1] = tmpSharpmaxD;
+                                    float.TryParse(pair.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out SHARPNESS[1]);
                                     break;
                                 case "BackgroundQualityMin":
-                                    float tmpBkgqD;
-                                      float.TryParse(pair.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpBkgqD);
-                                    BKGQUALITY[0] = tmpBkgqD;
+                                    float.TryParse(pair.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out BKGQUALITY[0]);
                                     break;
                                 case "BackgroundQualityMax":
-                                    float tmpBkgMaxD;
-                                      float.TryParse(pair.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpBkgMaxD);
-                                    BKGQUALITY[1] = tmpBkgMaxD;
+                                    float.TryParse(pair.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out BKGQUALITY[1]);
                                     break;
                                 case "BackgroundExposureMin":
-                                    int tmpBgD;
-                                      int.TryParse(pair.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpBgD);
-                                    BKGEXPOSURE[0] = tmpBgD;
+                                    int.TryParse(pair.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out BKGEXPOSURE[0]);
                                     break;
                                 case "BackgroundExposureMax":
-                                    int tmpBgmaxD;
-                                      int.TryParse(pair.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpBgmaxD);
-                                    BKGEXPOSURE[1] = tmpBgmaxD;
+                                    int.TryParse(pair.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out BKGEXPOSURE[1]);
                                     break;
                                 case "EdgeMin":
-                                    int tmpedgeD;
-                                      int.TryParse(pair.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpedgeD);
-                                    EDGES[0] = tmpedgeD;
+                                    int.TryParse(pair.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out EDGES[0]);
                                     break;
                                 case "EdgeMax":
-                                    int tmpedgemaxD;
-                                      int.TryParse(pair.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpedgemaxD);
-                                    EDGES[1] = tmpedgemaxD;
+                                    int.TryParse(pair.Value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out EDGES[1]);
                                     break;
                                 // Known keys that are accepted but not used as limits.
                                 case "SharpnessRoi":
