@@ -444,8 +444,7 @@ namespace Pegasus.Client.Core.ViewObjects
 
                 if (decon.Spectra.ContainsKey("PureSpectrum"))
                 {
-                    var pureSpec = decon.Spectra["PureSpectrum"].ToString().DeserializeDVFromString();
-                    DeconvolutionData.PureSpectrum = pureSpec;
+                    DeconvolutionData.PureSpectrum = decon.Spectra["PureSpectrum"].ToString().DeserializeDVFromString();
                 }
 
                 if (decon.Results.ContainsKey("PureConfidenceLevel"))
@@ -620,9 +619,7 @@ namespace Pegasus.Client.Core.ViewObjects
 
                     if (deconCorrected.Spectra.ContainsKey("DnaCorrectedSpectrum"))
                     {
-                        var pureSpec = deconCorrected.Spectra["DnaCorrectedSpectrum"].ToString()
-                            .DeserializeDVFromString();
-                        DeconvolutionData.PureSpectrum = pureSpec;
+                        DeconvolutionData.PureSpectrum = deconCorrected.Spectra["DnaCorrectedSpectrum"].ToString().DeserializeDVFromString();
                     }
                     else
                     {
@@ -669,9 +666,7 @@ namespace Pegasus.Client.Core.ViewObjects
 
                     if (deconCorrected.Spectra.ContainsKey("RanCorrectedSpectrum"))
                     {
-                        var pureSpec = deconCorrected.Spectra["RanCorrectedSpectrum"].ToString()
-                            .DeserializeDVFromString();
-                        DeconvolutionData.PureSpectrum = pureSpec;
+                        DeconvolutionData.PureSpectrum = deconCorrected.Spectra["RanCorrectedSpectrum"].ToString().DeserializeDVFromString();
                     }
                     else
                     {

@@ -123,9 +123,7 @@ namespace Pegasus.Client.Core.ViewObjects
 
                 if (deconResult.Spectra.ContainsKey("PureSpectrum"))
                 {
-                    var pSpec = deconResult.Spectra["PureSpectrum"].ToString().DeserializeDVFromString();
-
-                    DeconvolutionData.PureSpectrum = pSpec;
+                    DeconvolutionData.PureSpectrum = deconResult.Spectra["PureSpectrum"].ToString().DeserializeDVFromString();
                 }
 
                 // This block runs after PureAvrConc, so when both keys are present the scaled
@@ -163,8 +161,7 @@ namespace Pegasus.Client.Core.ViewObjects
                     {
                         nucAcidImpurity = new DeconImpurity { ImpurityComponentName = Strings.NucleicAcid };
                     }
-                    var naSpec = deconResult.Spectra["NucleicAcidSpectrum"].ToString().DeserializeDVFromString();
-                    nucAcidImpurity.ImpuritySpectrum = naSpec;
+                    nucAcidImpurity.ImpuritySpectrum = deconResult.Spectra["NucleicAcidSpectrum"].ToString().DeserializeDVFromString();
                 }
 
                 if (nucAcidImpurity != null)
@@ -197,8 +194,7 @@ namespace Pegasus.Client.Core.ViewObjects
                     {
                         phenolImpurity = new DeconImpurity { ImpurityComponentName = NDOStrings.deconImpurityPhenol };
                     }
-                    var pheSpec = deconResult.Spectra["PhenolSpectrum"].ToString().DeserializeDVFromString();
-                    phenolImpurity.ImpuritySpectrum = pheSpec;
+                    phenolImpurity.ImpuritySpectrum = deconResult.Spectra["PhenolSpectrum"].ToString().DeserializeDVFromString();
                 }
 
                 if (phenolImpurity != null)
@@ -228,8 +224,7 @@ namespace Pegasus.Client.Core.ViewObjects
                     {
                         guanadineHclImpurity = new DeconImpurity { ImpurityComponentName = NDOStrings.deconImpurityGUHCL };
                     }
-                    var guaSpec = deconResult.Spectra["GuanadineHCl_Spectrum"].ToString().DeserializeDVFromString();
-                    guanadineHclImpurity.ImpuritySpectrum = guaSpec;
+                    guanadineHclImpurity.ImpuritySpectrum = deconResult.Spectra["GuanadineHCl_Spectrum"].ToString().DeserializeDVFromString();
                 }
 
                 if (guanadineHclImpurity != null)
@@ -259,8 +254,7 @@ namespace Pegasus.Client.Core.ViewObjects
                     {
                         guanadineITCImpurity = new DeconImpurity { ImpurityComponentName = NDOStrings.deconImpurityGUITC };
                     }
-                    var guaSpec = deconResult.Spectra["GuanadineITC_Spectrum"].ToString().DeserializeDVFromString();
-                    guanadineITCImpurity.ImpuritySpectrum = guaSpec;
+                    guanadineITCImpurity.ImpuritySpectrum = deconResult.Spectra["GuanadineITC_Spectrum"].ToString().DeserializeDVFromString();
                 }
 
                 if (guanadineITCImpurity != null)
