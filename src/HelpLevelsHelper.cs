@@ -11,26 +11,24 @@ namespace Pegasus.Client.Core.ViewObjects
         /// </summary>
         public static WibHelpLevel TopicID_Bubbles_OK(int level, string wibIndexHtmlPath)
         {
-            var helpLevelResults = new WibHelpLevel()
+            return new WibHelpLevel()
             {
                 LevelValue = level,
                 HelpType = "Hyperlink",
                 HelpTitle = "BubbleHelpAcceptable",
                 Help = wibIndexHtmlPath + Pegasus.Common.Constants.WibHelpTopicAliasConstants.TopicIdBubble_Error_Learn_More
             };
-            return helpLevelResults;
         }
 
         public static WibHelpLevel TopicID_Bubbles_High(int level, string wibIndexHtmlPath)
         {
-            var helpLevelResults = new WibHelpLevel()
+            return new WibHelpLevel()
             {
                 LevelValue = level,
                 HelpType = "Hyperlink",
                 HelpTitle = "BubbleHelpAboveLimit",
                 Help = wibIndexHtmlPath + Pegasus.Common.Constants.WibHelpTopicAliasConstants.TopicIdBubble_Error
             };
-            return helpLevelResults;
         }
 
         /// <summary>
@@ -38,85 +36,78 @@ namespace Pegasus.Client.Core.ViewObjects
         /// </summary>
         public static WibHelpLevel TopicID_BadBlank_High(int level, string wibIndexHtmlPath)
         {
-            var helpLevelResults = new WibHelpLevel()
+            return new WibHelpLevel()
             {
                 LevelValue = level,
                 HelpType = "Hyperlink",
                 HelpTitle = "BadBlankHelpAboveLimit",
                 Help = wibIndexHtmlPath + Pegasus.Common.Constants.WibHelpTopicAliasConstants.TopicIdBlanking_Error
             };
-            return helpLevelResults;
         }
         public static WibHelpLevel TopicID_260_230_OK(int level, string wibIndexHtmlPath)
         {
-            var helpLevelResults = new WibHelpLevel()
+            return new WibHelpLevel()
             {
                 LevelValue = level,
                 HelpType = "Hyperlink",
                 HelpTitle = "A260A230HelpAcceptable",
                 Help = wibIndexHtmlPath + Pegasus.Common.Constants.WibHelpTopicAliasConstants.TopicId260_230_OK
             };
-            return helpLevelResults;
         }
 
         public static WibHelpLevel TopicID_260_230_Low(int level, string wibIndexHtmlPath)
         {
-            var helpLevelResults = new WibHelpLevel()
+            return new WibHelpLevel()
             {
                 LevelValue = level,
                 HelpType = "Hyperlink",
                 HelpTitle = "A260A230HelpBelowLimit",
                 Help = wibIndexHtmlPath + Pegasus.Common.Constants.WibHelpTopicAliasConstants.TopicId260_230_Low
             };
-            return helpLevelResults;
         }
 
         public static WibHelpLevel TopicID_260_230_High(int level, string wibIndexHtmlPath)
         {
-            var helpLevelResults = new WibHelpLevel()
+            return new WibHelpLevel()
             {
                 LevelValue = level,
                 HelpType = "Hyperlink",
                 HelpTitle = "A260A230HelpAboveLimit",
                 Help = wibIndexHtmlPath + Pegasus.Common.Constants.WibHelpTopicAliasConstants.TopicId260_230_High
             };
-            return helpLevelResults;
         }
 
         public static WibHelpLevel TopicID_260_280_OK(int level, string wibIndexHtmlPath)
         {
-            var helpLevelResults = new WibHelpLevel()
+            return new WibHelpLevel()
             {
                 LevelValue = level,
                 HelpType = "Hyperlink",
                 HelpTitle = "A260A280HelpAcceptable",
                 Help = wibIndexHtmlPath + Pegasus.Common.Constants.WibHelpTopicAliasConstants.TopicId260_280_OK
             };
-            return helpLevelResults;
         }
 
         public static WibHelpLevel TopicID_260_280_Low(int level, string wibIndexHtmlPath)
         {
-            var helpLevelResults = new WibHelpLevel()
+            return new WibHelpLevel()
             {
                 LevelValue = level,
                 HelpType = "Hyperlink",
                 HelpTitle = "A260A280HelpBelowLimit",
                 Help = wibIndexHtmlPath + Pegasus.Common.Constants.WibHelpTopicAliasConstants.TopicId260_280_Low
             };
-            return helpLevelResults;
         }
 
         public static WibHelpLevel TopicID_260_280_High(int level, string wibIndexHtmlPath)
         {
-            var helpLevelResults = new WibHelpLevel()
+            return new WibHelpLevel()
             {
                 LevelValue = level,
                 HelpType = "Hyperlink",
                 HelpTitle = "A260A280HelpAboveLimit",
                 Help = wibIndexHtmlPath + Pegasus.Common.Constants.WibHelpTopicAliasConstants.TopicId260_280_High
             };
-            return helpLevelResults;
         }
         /// <summary>
         /// The title key says "Unreliable" while the alias says "Unavailable". Any consumer that
@@ -124,52 +115,48 @@ namespace Pegasus.Client.Core.ViewObjects
         /// </summary>
         public static WibHelpLevel TopicID_Purity_Ratios_Unavailable(int level, string wibIndexHtmlPath)
         {
-            var helpLevelResults = new WibHelpLevel()
+            return new WibHelpLevel()
             {
                 LevelValue = level,
                 HelpType = "Hyperlink",
                 HelpTitle = "PurityRatioHelpUnreliable",
                 Help = wibIndexHtmlPath + Pegasus.Common.Constants.WibHelpTopicAliasConstants.TopicIdPurity_Ratios_Unavailable
             };
-            return helpLevelResults;
         }
         /// <summary>
         /// Used for protein A280 when the ratio cannot be calculated.
         /// </summary>
         public static WibHelpLevel TopicIdProtein_A280_Purity_Ratios_Unreliable(int level, string wibIndexHtmlPath)
         {
-            var helpLevelResults = new WibHelpLevel()
+            return new WibHelpLevel()
             {
                 LevelValue = level,
                 HelpType = "Hyperlink",
                 HelpTitle = "ProteinPurityRatioHelpUnreliable",
                 Help = wibIndexHtmlPath + Pegasus.Common.Constants.WibHelpTopicAliasConstants.TopicIdProtein_A280_Purity_Ratios_Unreliable
             };
-            return helpLevelResults;
         }
 
         public static WibHelpLevel TopicIdProtein_A280_260_280_High(int level, string wibIndexHtmlPath)
         {
-            var helpLevelResults = new WibHelpLevel()
+            return new WibHelpLevel()
             {
                 LevelValue = level,
                 HelpType = "Hyperlink",
                 HelpTitle = "ProteinA260A280HelpAboveLimit",
                 Help = wibIndexHtmlPath + Pegasus.Common.Constants.WibHelpTopicAliasConstants.TopicIdProtein_A280_260_280_High
             };
-            return helpLevelResults;
         }
 
         public static WibHelpLevel TopicId260_280_Protein_A280_OK(int level, string wibIndexHtmlPath)
         {
-            var helpLevelResults = new WibHelpLevel()
+            return new WibHelpLevel()
             {
                 LevelValue = level,
                 HelpType = "Hyperlink",
                 HelpTitle = "ProteinA260A280HelpAcceptable",
                 Help = wibIndexHtmlPath + Pegasus.Common.Constants.WibHelpTopicAliasConstants.TopicId260_280_Protein_A280_OK
             };
-            return helpLevelResults;
         }
 
     }

@@ -170,12 +170,11 @@ namespace Pegasus.Client.Core.ViewObjects
                 return;
             }
 
-            var helpDirectory = "";
             // CodeBase is a file URI, so the path is unescaped. For example, "%20" becomes a space
             // before the path is used.
             var uriPath = new UriBuilder(Assembly.GetExecutingAssembly().CodeBase);
             var path = Uri.UnescapeDataString(uriPath.Path);
-            helpDirectory = Path.Combine(Path.GetDirectoryName(path), "WIB");
+            var helpDirectory = Path.Combine(Path.GetDirectoryName(path), "WIB");
 
             // For example, culture "de-DE" gives "de", so the path checked is WIB\de\index.html.
             var locale = CultureInfo.CurrentCulture.TwoLetterISOLanguageName;
@@ -244,20 +243,18 @@ namespace Pegasus.Client.Core.ViewObjects
         {
             // Each builder returns a single level at index 0. A null path becomes empty, so the
             // link is only the topic alias.
-            var levels = new List<WibHelpLevel>
+            return new List<WibHelpLevel>
             {
                 HelpLevelsHelper.TopicID_Bubbles_OK(0, WibIndexHtmlHelpPath ?? String.Empty)
             };
-            return levels;
         }
 
         private static List<WibHelpLevel> CreateHelpLevelsForBubblesWarningsAboveLimit()
         {
-            var levels = new List<WibHelpLevel>
+            return new List<WibHelpLevel>
             {
                 HelpLevelsHelper.TopicID_Bubbles_High(0, WibIndexHtmlHelpPath ?? String.Empty)
             };
-            return levels;
         }
 
         /// <summary>
@@ -282,38 +279,34 @@ namespace Pegasus.Client.Core.ViewObjects
 
         private static List<WibHelpLevel> CreateHelpLevelsForBadBlankWarningsAboveLimit()
         {
-            var levels = new List<WibHelpLevel>
+            return new List<WibHelpLevel>
             {
                 HelpLevelsHelper.TopicID_BadBlank_High(0, WibIndexHtmlHelpPath ?? String.Empty)
             };
-            return levels;
         }
 
         private static List<WibHelpLevel> CreateHelpLevelsFor230InRange()
         {
-            var levels = new List<WibHelpLevel>
+            return new List<WibHelpLevel>
             {
                 HelpLevelsHelper.TopicID_260_230_OK(0, WibIndexHtmlHelpPath ?? String.Empty)
             };
-            return levels;
         }
 
         private static List<WibHelpLevel> CreateHelpLevelsFor230WarningsAboveLimit()
         {
-            var levels = new List<WibHelpLevel>
+            return new List<WibHelpLevel>
             {
                 HelpLevelsHelper.TopicID_260_230_High(0, WibIndexHtmlHelpPath ?? String.Empty)
             };
-            return levels;
         }
 
         private static List<WibHelpLevel> CreateHelpLevelsFor230WarningsBelowLimit()
         {
-            var levels = new List<WibHelpLevel>
+            return new List<WibHelpLevel>
             {
                 HelpLevelsHelper.TopicID_260_230_Low(0, WibIndexHtmlHelpPath ?? String.Empty)
             };
-            return levels;
         }
 
         /// <summary>
@@ -322,11 +315,10 @@ namespace Pegasus.Client.Core.ViewObjects
         /// </summary>
         private static List<WibHelpLevel> CreateHelpLevelsForCannotCalculate()
         {
-            var levels = new List<WibHelpLevel>
+            return new List<WibHelpLevel>
             {
                 HelpLevelsHelper.TopicID_Purity_Ratios_Unavailable(0, WibIndexHtmlHelpPath ?? String.Empty)
             };
-            return levels;
         }
 
         private static List<WibHelpLevel> GatherA260A280Help(string helpStatus)
@@ -355,29 +347,26 @@ namespace Pegasus.Client.Core.ViewObjects
 
         private static List<WibHelpLevel> CreateHelpLevelsFor280InRange()
         {
-            var levels = new List<WibHelpLevel>
+            return new List<WibHelpLevel>
             {
                 HelpLevelsHelper.TopicID_260_280_OK(0, WibIndexHtmlHelpPath ?? String.Empty)
             };
-            return levels;
         }
 
         private static List<WibHelpLevel> CreateHelpLevelsFor280WarningsAboveLimit()
         {
-            var levels = new List<WibHelpLevel>
+            return new List<WibHelpLevel>
             {
                 HelpLevelsHelper.TopicID_260_280_High(0, WibIndexHtmlHelpPath ?? String.Empty)
             };
-            return levels;
         }
 
         private static List<WibHelpLevel> CreateHelpLevelsFor280WarningsBelowLimit()
         {
-            var levels = new List<WibHelpLevel>
+            return new List<WibHelpLevel>
             {
                 HelpLevelsHelper.TopicID_260_280_Low(0, WibIndexHtmlHelpPath ?? String.Empty)
             };
-            return levels;
         }
 
         /// <summary>
@@ -406,28 +395,25 @@ namespace Pegasus.Client.Core.ViewObjects
 
         private static List<WibHelpLevel> CreateHelpLevelsForProteinA280A260A280InRange()
         {
-            var levels = new List<WibHelpLevel>
+            return new List<WibHelpLevel>
             {
                 HelpLevelsHelper.TopicId260_280_Protein_A280_OK(0, WibIndexHtmlHelpPath ?? String.Empty)
             };
-            return levels;
         }
         private static List<WibHelpLevel> CreateHelpLevelsForProteinA280A260A280WarningsAboveLimit()
         {
-            var levels = new List<WibHelpLevel>
+            return new List<WibHelpLevel>
             {
                 HelpLevelsHelper.TopicIdProtein_A280_260_280_High(0, WibIndexHtmlHelpPath ?? String.Empty)
             };
-            return levels;
         }
 
         private static List<WibHelpLevel> CreateHelpLevelsForProteinA280A260A280Unreliable()
         {
-            var levels = new List<WibHelpLevel>
+            return new List<WibHelpLevel>
             {
                 HelpLevelsHelper.TopicIdProtein_A280_Purity_Ratios_Unreliable(0, WibIndexHtmlHelpPath ?? String.Empty)
             };
-            return levels;
         }
 
     }
